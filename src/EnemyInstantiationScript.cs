@@ -19,4 +19,9 @@ public class EnemyInstantiationScript : MonoBehaviour {
         // exists.
         gameObject.SendMessage("playIdleAnimation");
     }
+
+    void playIdleAnimation()
+    {
+        transform.Find("mixamorig:Hips").GetComponent<Animator>().Play("Idle");
+    }
 }

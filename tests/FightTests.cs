@@ -1,0 +1,106 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class FightTests : SceneTest
+{
+    static TouchController controls => find<TouchController>("TouchControls");
+    static string message => DefaultBattleGUI.Share.TutorialMsg.text;
+
+    // Of the zones that the tutorial switches, those that are on with their GUI.
+    static int[] zonesOn => new[] { 0, 1, 2, 3, 7, 11 }.Where(i => controls.touchZones[i].enabled && controls.touchZones[i].guiEnabled).ToArray();
+
+    static int[] only(params int[] zones) => zones;
+
+    static void stunOpponent()
+    {
+        var opponent = find<ControlsScript>("Player2");
+        opponent.currentSubState = SubStates.Stunned;
+        Engine.Run(Engine.step);
+        opponent.currentSubState = SubStates.Resting;
+    }
+
+    [Fact]
+    public void tutorialWalksThroughEachStep()
+    {
+        UFE.SetCPU(2, true);
+        Scenes.fight();
+        Engine.Run(1);
+        Assert.True(UFE.timerPaused);
+        Assert.False(UFE.cpu[2]);
+        Assert.Equal(only(), zonesOn);
+        Engine.Run(6);
+        Assert.Equal("Move The JoyStick ", message);
+        Assert.Equal(only(11), zonesOn);
+        Assert.True(controls.sticks[0].enabled);
+
+        CFInput.hold("P1KeyboardHorizontal", true);
+        Engine.Run(Engine.step);
+        CFInput.hold("P1KeyboardHorizontal", false);
+        Engine.Run(2);
+        Assert.Equal("Now Press Button and Punch the Opponent ", message);
+        Assert.Equal(only(0, 11), zonesOn);
+
+        // Each landed blow opens the zone for the next one: kick, punch, kick, then the combo.
+        foreach (var (zone, expected) in new[] { (1, "Now Press Button and Kick the Opponent "), (2, "Now Press Button and Punch the Opponent"), (3, "Now Press Button and Kick the Opponent"), (7, "Now Press Button and Implement Combo") })
+        {
+            stunOpponent();
+            Assert.Equal("Great", message.Substring(0, 5));
+            Assert.Equal(only(11), zonesOn);
+            Engine.Run(4);
+            Assert.Equal(expected, message);
+            Assert.Equal(only(zone, 11), zonesOn);
+        }
+        Assert.Equal(100, UFE.config.player1Character.currentGaugePoints);
+
+        stunOpponent();
+        Engine.Run(3);
+        Assert.Equal(50, UFE.config.player1Character.currentGaugePoints);
+        Assert.Equal("Use Stamina Very Carefully ", message);
+        Engine.Run(15);
+        Assert.Equal(only(0, 1, 2, 3, 11), zonesOn);
+        Assert.True(UFE.cpu[2]);
+        Assert.False(UFE.timerPaused);
+        Assert.Null(GameObject.Find("Tutorial"));
+        Assert.False(GameObject.Find("BattleGUI").transform.Find("StaminaMsgBg").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void tutorialOutsideMapLevelOneGivesTheControlsBack()
+    {
+        foreach (var (level, mode) in new[] { (2, GameMode.MapMode), (1, GameMode.VersusMode) })
+        {
+            Engine.Clear();
+            Scenes.fight();
+            GameConstants.MapLevelNo = level;
+            UFE.gameMode = mode;
+            Engine.Run(0.4f);
+            Assert.NotNull(GameObject.Find("Tutorial"));
+            Engine.Run(0.2f);
+            Assert.Equal(only(0, 1, 2, 3), zonesOn);
+            Assert.True(controls.sticks[0].enabled);
+            Assert.Null(GameObject.Find("Tutorial"));
+        }
+    }
+
+    [Fact]
+    public void spawnerPlacesTheOpponentPlayingIdle()
+    {
+        ControllerScript.team2 = 2;
+        Scenes.fight();
+        var hips = GameObject.Find("Opponent").transform.Find("mixamorig:Hips");
+        Assert.Equal(0.8372937f, hips.localScale.y);
+        Assert.Equal(1.142179f, hips.localPosition.y);
+        Assert.Equal("Idle", hips.GetComponent<Animator>().playing);
+        Assert.DoesNotContain("Error", logged);
+    }
+
+    [Fact]
+    public void destroySelfIsGoneAfterItsFirstFrame()
+    {
+        new GameObject("Effect").AddComponent<DestroySelf>();
+        Assert.NotNull(GameObject.Find("Effect"));
+        Engine.Run(Engine.step);
+        Assert.Null(GameObject.Find("Effect"));
+    }
+}
