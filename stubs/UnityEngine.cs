@@ -359,8 +359,9 @@ namespace UnityEngine
         static void tick()
         {
             frame++;
-            foreach (var b in live()) if (!b.started && b.gameObject.activeInHierarchy)
+            foreach (var b in live())
             {
+                if (b.started || !b.gameObject.activeInHierarchy) continue;
                 b.started = true;
                 send(b, "Start");
             }
@@ -368,10 +369,10 @@ namespace UnityEngine
             each("Update");
             foreach (var routine in routines.ToList())
             {
-                if (routine.owner.gameObject.destroyed || (!routine.invoked && !routine.owner.gameObject.activeInHierarchy))
-                    routines.Remove(routine);
-                else if (routine.frame < frame && time >= routine.at - 1e-6 && routines.Remove(routine))
-                    advance(routine);
+                bool stopped = routine.owner.gameObject.destroyed || (!routine.invoked && !routine.owner.gameObject.activeInHierarchy);
+                bool due = routine.frame < frame && time >= routine.at - 1e-6;
+                if (stopped || due) routines.Remove(routine);
+                if (due && !stopped) advance(routine);
             }
         }
 

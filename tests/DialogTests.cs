@@ -34,29 +34,20 @@ public class DialogTests : SceneTest
     }
 
     [Fact]
-    public void knockoutWinAddsThePrize()
+    public void knockoutWinAddsThePrizeAndLossAddsNothing()
     {
-        GameConstants.updateCoins(100);
-        GameConstants.isSuddenMatchWinner = 1;
-        var dialog = Scenes.knockoutDialog();
-        Engine.Run(Engine.step);
-        Assert.Equal("congratulations!!! you win the knockout tournament", dialog.descriptionLabel.text);
-        Assert.Equal("500", dialog.coinLabel.text);
-        Assert.Equal(600, GameConstants.getCoins());
-    }
-
-    [Fact]
-    public void knockoutLossAddsNothing()
-    {
-        GameConstants.updateCoins(100);
-        GameConstants.isSuddenMatchWinner = 0;
         koFinalDialogueListener.descriptionText = "waiting";
-        var dialog = Scenes.knockoutDialog();
-        Assert.Equal("waiting", dialog.descriptionLabel.text);
-        Engine.Run(Engine.step);
-        Assert.Equal("you are knocked out !!!", dialog.descriptionLabel.text);
-        Assert.Equal("0", dialog.coinLabel.text);
-        Assert.Equal(100, GameConstants.getCoins());
+        foreach (var (winner, text, prize) in new[] { (1, "congratulations!!! you win the knockout tournament", 500), (0, "you are knocked out !!!", 0) })
+        {
+            GameConstants.updateCoins(100);
+            GameConstants.isSuddenMatchWinner = winner;
+            var dialog = Scenes.knockoutDialog();
+            Assert.Equal("waiting", dialog.descriptionLabel.text);
+            Engine.Run(Engine.step);
+            Assert.Equal(text, dialog.descriptionLabel.text);
+            Assert.Equal("" + prize, dialog.coinLabel.text);
+            Assert.Equal(100 + prize, GameConstants.getCoins());
+        }
     }
 
     [Fact]

@@ -41,16 +41,7 @@ public class MenuTests : SceneTest
         Assert.NotNull(GameObject.Find("SettingsMenu(Clone)"));
         Assert.NotNull(GameObject.Find("PlayerProfileMenu(Clone)"));
 
-        MenuManager.state = MenuManager.MenuState.SUDDEN_DEATH_MENU;
-        header.homeButtonClicked();
-        Assert.Equal(MenuManager.MenuState.MAIN_MENU, MenuManager.state);
-        Assert.Equal("MainMenu", SceneManager.requested);
-    }
-
-    [Fact]
-    public void homeDoesNothingOnMainAndPostCustomMenus()
-    {
-        openMenu();
+        // Home does nothing on the main and post-custom menus.
         foreach (var state in new[] { MenuManager.MenuState.MAIN_MENU, MenuManager.MenuState.PLAYER_POSTCUSTOM_MENU })
         {
             MenuManager.state = state;
@@ -58,6 +49,11 @@ public class MenuTests : SceneTest
             Assert.Equal(state, MenuManager.state);
             Assert.Null(SceneManager.requested);
         }
+
+        MenuManager.state = MenuManager.MenuState.SUDDEN_DEATH_MENU;
+        header.homeButtonClicked();
+        Assert.Equal(MenuManager.MenuState.MAIN_MENU, MenuManager.state);
+        Assert.Equal("MainMenu", SceneManager.requested);
     }
 
     [Fact]
