@@ -241,7 +241,6 @@ namespace UnityEngine
 
     public class Animator : Component
     {
-        Dictionary<string, bool> bools;
         /// <summary>The state that Play last asked for.</summary>
         public string playing;
 
@@ -250,10 +249,8 @@ namespace UnityEngine
             playing = stateName;
         }
 
-        public void SetBool(string name, bool value)
-        {
-            (bools ??= new Dictionary<string, bool>())[name] = value;
-        }
+        // Parameters drive no animation here.
+        public void SetBool(string name, bool value) { }
     }
 
     public class Texture2D : Object { }
