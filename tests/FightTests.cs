@@ -10,8 +10,6 @@ public class FightTests : SceneTest
     // Of the zones that the tutorial switches, those that are on with their GUI.
     static int[] zonesOn => new[] { 0, 1, 2, 3, 7, 11 }.Where(i => controls.touchZones[i].enabled && controls.touchZones[i].guiEnabled).ToArray();
 
-    static int[] only(params int[] zones) => zones;
-
     static void stunOpponent()
     {
         var opponent = find<ControlsScript>("Player2");
@@ -28,10 +26,10 @@ public class FightTests : SceneTest
         Engine.Run(1);
         Assert.True(UFE.timerPaused);
         Assert.False(UFE.cpu[2]);
-        Assert.Equal(only(), zonesOn);
+        Assert.Empty(zonesOn);
         Engine.Run(6);
         Assert.Equal("Move The JoyStick ", message);
-        Assert.Equal(only(11), zonesOn);
+        Assert.Equal(new[] { 11 }, zonesOn);
         Assert.True(controls.sticks[0].enabled);
 
         CFInput.hold("P1KeyboardHorizontal", true);
@@ -39,17 +37,17 @@ public class FightTests : SceneTest
         CFInput.hold("P1KeyboardHorizontal", false);
         Engine.Run(2);
         Assert.Equal("Now Press Button and Punch the Opponent ", message);
-        Assert.Equal(only(0, 11), zonesOn);
+        Assert.Equal(new[] { 0, 11 }, zonesOn);
 
         // Each landed blow opens the zone for the next one: kick, punch, kick, then the combo.
         foreach (var (zone, expected) in new[] { (1, "Now Press Button and Kick the Opponent "), (2, "Now Press Button and Punch the Opponent"), (3, "Now Press Button and Kick the Opponent"), (7, "Now Press Button and Implement Combo") })
         {
             stunOpponent();
             Assert.Equal("Great", message.Substring(0, 5));
-            Assert.Equal(only(11), zonesOn);
+            Assert.Equal(new[] { 11 }, zonesOn);
             Engine.Run(4);
             Assert.Equal(expected, message);
-            Assert.Equal(only(zone, 11), zonesOn);
+            Assert.Equal(new[] { zone, 11 }, zonesOn);
         }
         Assert.Equal(100, UFE.config.player1Character.currentGaugePoints);
 
@@ -58,7 +56,7 @@ public class FightTests : SceneTest
         Assert.Equal(50, UFE.config.player1Character.currentGaugePoints);
         Assert.Equal("Use Stamina Very Carefully ", message);
         Engine.Run(15);
-        Assert.Equal(only(0, 1, 2, 3, 11), zonesOn);
+        Assert.Equal(new[] { 0, 1, 2, 3, 11 }, zonesOn);
         Assert.True(UFE.cpu[2]);
         Assert.False(UFE.timerPaused);
         Assert.Null(GameObject.Find("Tutorial"));
@@ -77,7 +75,7 @@ public class FightTests : SceneTest
             Engine.Run(0.4f);
             Assert.NotNull(GameObject.Find("Tutorial"));
             Engine.Run(0.2f);
-            Assert.Equal(only(0, 1, 2, 3), zonesOn);
+            Assert.Equal(new[] { 0, 1, 2, 3 }, zonesOn);
             Assert.True(controls.sticks[0].enabled);
             Assert.Null(GameObject.Find("Tutorial"));
         }
