@@ -24,8 +24,9 @@ public class AdCamera : MonoBehaviour {
         if(currentTranslation != rotation)
         {
             currentTranslation = rotation;
-            // Fixed 5-degree step around world Y; only the sign of direction.y matters.
-            transform.RotateAround(point, new Vector3(0.0f, 1.0f, 0.0f), 5.0f * (direction.y >= 0f ? 1 : -1));
+            // Fixed 5-degree step around world Y; only the sign of direction.y matters, and a
+            // released pad (zero) turns nothing.
+            transform.RotateAround(point, new Vector3(0.0f, 1.0f, 0.0f), 5.0f * System.Math.Sign(direction.y));
         }
     }
 }

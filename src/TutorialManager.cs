@@ -102,12 +102,12 @@ public class TutorialManager : MonoBehaviour
     }
     /// <summary>
     /// Each step waits for the opponent to be stunned, then runs the coroutine that matches
-    /// CurrentButtonName. The name is changed only after the step's 4 second wait, so every frame
-    /// of that stun during the wait starts the same coroutine again.
+    /// CurrentButtonName. That coroutine sets HitConferm as it starts and clears it once the next
+    /// step is asked for, so a stun of several frames starts it once.
     /// </summary>
     void Update()
     {
-        if (Opponent != null && Opponent.transform.GetComponent<ControlsScript>().currentSubState == SubStates.Stunned)
+        if (Opponent != null && !HitConferm && Opponent.transform.GetComponent<ControlsScript>().currentSubState == SubStates.Stunned)
         {
             // P1Button3 is set by the joystick step and means the first punch landed.
             if (CurrentButtonName == "P1Button3")
@@ -141,8 +141,7 @@ public class TutorialManager : MonoBehaviour
                 StartCoroutine("Button6");
             }
         }
-        // Every frame the stick is held before Button1 clears MoveCheck starts another Button1,
-        // since that flag is cleared only after its 2 second wait.
+        // Button1 clears MoveCheck as it starts, so holding the stick starts it once.
         if (CFInput.GetButton("P1KeyboardHorizontal") && MoveCheck)
         {
             CurrentButtonName = "P1Button3";
@@ -157,14 +156,13 @@ public class TutorialManager : MonoBehaviour
     {
         DefaultBattleGUI.Share.JoyStickArrow.gameObject.SetActive(false);
         DefaultBattleGUI.Share.TutorialMsg.text = "Great....";
+        MoveCheck = false;
         yield return new WaitForSeconds(2f);
        
         DefaultBattleGUI.Share.TutorialMsg.text = "Now Press Button and Punch the Opponent ";
         DefaultBattleGUI.Share.ButtonsArrow.gameObject.SetActive(true);
         CFinputButtons.GetComponent<TouchController>().touchZones[0].Enable();
         CFinputButtons.GetComponent<TouchController>().touchZones[0].EnableGUI();
-
-        MoveCheck = false;
     }
 
 
@@ -174,6 +172,7 @@ public class TutorialManager : MonoBehaviour
     /// </summary>
     public IEnumerator Button2()
     {
+        HitConferm = true;
         DefaultBattleGUI.Share.TutorialMsg.text = "Great.....You Damage the Opponent";
         PointsAnim.SetBool("PointsAnim",true);
         CFinputButtons.GetComponent<TouchController>().touchZones[0].Disable();
@@ -195,6 +194,7 @@ public class TutorialManager : MonoBehaviour
     /// </summary>
     public IEnumerator Button3()
     {
+        HitConferm = true;
         DefaultBattleGUI.Share.TutorialMsg.text = "Great.......You Damage the Opponent";
         PointsAnim.SetBool("PointsAnim", true);
         DefaultBattleGUI.Share.PointsArrow.gameObject.SetActive(true);
@@ -217,6 +217,7 @@ public class TutorialManager : MonoBehaviour
     /// </summary>
     public IEnumerator Button4()
     {
+        HitConferm = true;
         DefaultBattleGUI.Share.TutorialMsg.text = "Great.....You Damage the Opponent";
         PointsAnim.SetBool("PointsAnim", true);
         CFinputButtons.GetComponent<TouchController>().touchZones[2].Disable();
@@ -238,6 +239,7 @@ public class TutorialManager : MonoBehaviour
     /// </summary>
     public IEnumerator Button5()
     {
+        HitConferm = true;
         DefaultBattleGUI.Share.TutorialMsg.text = "Great.....You Damage the Opponent";
         PointsAnim.SetBool("PointsAnim", true);
         CFinputButtons.GetComponent<TouchController>().touchZones[3].Disable();
@@ -261,6 +263,7 @@ public class TutorialManager : MonoBehaviour
     /// </summary>
     public IEnumerator Button6()
     {
+        HitConferm = true;
         CFinputButtons.GetComponent<TouchController>().touchZones[7].Disable();
         CFinputButtons.GetComponent<TouchController>().touchZones[7].DisableGUI();
         DefaultBattleGUI.Share.TutorialMsg.text = "Great.....You Damage the Opponent";

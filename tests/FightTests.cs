@@ -10,12 +10,18 @@ public class FightTests : SceneTest
     // Of the zones that the tutorial switches, those that are on with their GUI.
     static int[] zonesOn => new[] { 0, 1, 2, 3, 7, 11 }.Where(i => controls.touchZones[i].enabled && controls.touchZones[i].guiEnabled).ToArray();
 
-    static void stunOpponent()
+    static void stunOpponent(float seconds = Engine.step)
     {
         var opponent = find<ControlsScript>("Player2");
         opponent.currentSubState = SubStates.Stunned;
-        Engine.Run(Engine.step);
+        Engine.Run(seconds);
         opponent.currentSubState = SubStates.Resting;
+    }
+
+    // Plays frames until the tutorial shows the prompt, for ten seconds at most.
+    static void runUntil(string prompt)
+    {
+        for (int frame = 0; frame < 500 && message != prompt; frame++) Engine.Run(Engine.step);
     }
 
     [Fact]
@@ -61,6 +67,24 @@ public class FightTests : SceneTest
         Assert.False(UFE.timerPaused);
         Assert.Null(GameObject.Find("Tutorial"));
         Assert.False(GameObject.Find("BattleGUI").transform.Find("StaminaMsgBg").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void tutorialStartsEachStepOnceWhileTheInputLasts()
+    {
+        Scenes.fight();
+        Engine.Run(7);
+        CFInput.hold("P1KeyboardHorizontal", true);
+        Engine.Run(0.5f);
+        CFInput.hold("P1KeyboardHorizontal", false);
+        // Blows that land as soon as they are asked for: no late copy of the step before turns
+        // their zone on again.
+        runUntil("Now Press Button and Punch the Opponent ");
+        stunOpponent(0.1f);
+        Assert.Equal(new[] { 11 }, zonesOn);
+        runUntil("Now Press Button and Kick the Opponent ");
+        stunOpponent();
+        Assert.Equal(new[] { 11 }, zonesOn);
     }
 
     [Fact]

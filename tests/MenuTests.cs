@@ -209,8 +209,9 @@ public class MenuTests : SceneTest
         forward = camera.rotation * new Vector3(0, 0, 1);
         Assert.Equal(-camera.position.x / 10, forward.x, 4);
 
+        // Letting go turns it no further.
         pad.OnPointerUp(new PointerEventData());
         Engine.Run(0.1f);
-        Assert.Equal(-10f * System.MathF.Sin(10 * System.MathF.PI / 180), camera.position.x, 4);
+        Assert.Equal(-10f * System.MathF.Sin(5 * System.MathF.PI / 180), camera.position.x, 4);
     }
 }
