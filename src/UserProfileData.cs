@@ -41,7 +41,7 @@ public class UserProfileData : MonoBehaviour {
         BELT_MENU,
         HAIR_MENU,
     }
-	string name;
+	string playerName;
 	int age;
 
     public static customPlayerMenuState customMenuState;
@@ -129,11 +129,11 @@ public class UserProfileData : MonoBehaviour {
 	}
 	public void okBtnClicked()
 	{
-        name = nameLabel.text;
+        playerName = nameLabel.text;
         // An empty name leaves the stored playerName unchanged.
         if (nameLabel.text != string.Empty)
         {
-            PlayerPrefs.SetString("playerName", name);
+            PlayerPrefs.SetString("playerName", playerName);
         }
         else
         {
@@ -143,7 +143,7 @@ public class UserProfileData : MonoBehaviour {
         PlayerPrefs.SetString("tempPlayerName", GameConstants.getPlayerName());
 
         PlayerPrefs.Save();
-        Debug.Log("///////////////////// " + name + " hhhhh " + GameConstants.getPlayerName());
+        Debug.Log("///////////////////// " + playerName + " hhhhh " + GameConstants.getPlayerName());
 
         if (GameObject.FindGameObjectWithTag("Header")!= null)
         {
